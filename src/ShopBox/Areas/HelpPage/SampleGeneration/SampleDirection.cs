@@ -1,0 +1,6 @@
+namespace ShopBox.Areas.HelpPage {
+    public enum SampleDirection {
+        Request,
+        Response
+    }
+}

@@ -1,0 +1,12 @@
+using ShopBox.EntityFramework;
+using System.Web;
+
+namespace ShopBox.Models
+{
+    public class TableModelClass
+    {
+        public TableModelClass()
+        {
+        }
+    }
+}

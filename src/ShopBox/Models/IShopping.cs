@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace ShopBox.Models
+{
+    public interface IShopping
+    {
+        void shopppItForm(ShopModel sM);
+        List<ShopModel> viewShopingCart(int userID);
+        void cancelOrder(int orderID);
+        void cancelOrderOk(int orderID);
+        void acceptDeliveryRequest(int orderID);
+        void cancelDeliverRequestByMerchant(int orderID);
+        void orderrrDelivered(int orderID);
+        List<ShopModel> viewOrderList(int merchantID);
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Web;
+
+namespace ShopBox.Models
+{
+    public class furnitureTableModel
+    {
+        public Int32 furnitureID { get; set; }
+        public string title { get; set; }
+        public string furniturePic1 { get; set; }
+        public string furniturePic2 { get; set; }
+        public string furniturePic3 { get; set; }
+        public string furniturePic4 { get; set; }
+        public string condition { get; set; }
+        public string brand { get; set; }
+        public string furnitureMPN { get; set; }
+        public string material { get; set; }
+        public string style { get; set; }
+        public string country { get; set; }
+        public string color { get; set; }
+        public string detail { get; set; }
+        public Int32 price { get; set; }
+        public Int32 productID { get; set; }
+        public Int32 subCategoryID { get; set; }
+        public Int32 storeID { get; set; }
+        public Int32 rating { get; set; }
+        public string storeName { get; set; }
+        public string marketName { get; set; }
+        public string cityName { get; set; }
+        public Int32 totalReviews { get; set; }
+    }
+}
