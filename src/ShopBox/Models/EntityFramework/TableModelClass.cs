@@ -1,4 +1,3 @@
-using ShopBox.EntityFramework;
 using System.Web;
 
 namespace ShopBox.Models

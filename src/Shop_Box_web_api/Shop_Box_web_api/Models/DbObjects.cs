@@ -219,4 +219,20 @@ namespace ShopBox.Models
         public int storeID { get; set; }
 
     }
+
+    //order in the shopping cart
+    public class ShopModel
+    {
+        public int userID { get; set; }
+        public int shopID { get; set; }
+        public int productID { get; set; }
+        public int orderID { get; set; }
+        public DateTime orderDate { get; set; }
+        public string name { get; set; }
+        public string contact { get; set; }
+        public string address { get; set; }
+        public string status { get; set; }
+        public string productName { get; set; }
+        public int price { get; set; }
+    }
 }

@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="ShopBox.WebApiApplication" Language="C#" %>
