@@ -284,7 +284,7 @@ namespace ShopBox.Controllers
             // Read the form data.
             await Request.Content.ReadAsMultipartAsync(provider);
             string fileName = provider.FileData.First().LocalFileName;
-            string[] file = fileName.Split('\\');
+            string[] file = fileName.Split('\\', '/');
 
             addProduct.productPics1(productID, "~/img/travel/" + file.Last());
             
@@ -307,7 +307,7 @@ namespace ShopBox.Controllers
             // Read the form data.
             await Request.Content.ReadAsMultipartAsync(provider);
             string fileName = provider.FileData.First().LocalFileName;
-            string[] file = fileName.Split('\\');
+            string[] file = fileName.Split('\\', '/');
 
             addProduct.productPics2(productID, "~/img/travel/" + file.Last());
 
@@ -330,7 +330,7 @@ namespace ShopBox.Controllers
             // Read the form data.
             await Request.Content.ReadAsMultipartAsync(provider);
             string fileName = provider.FileData.First().LocalFileName;
-            string[] file = fileName.Split('\\');
+            string[] file = fileName.Split('\\', '/');
 
             addProduct.productPics3(productID, "~/img/travel/" + file.Last());
 
@@ -353,7 +353,7 @@ namespace ShopBox.Controllers
             // Read the form data.
             await Request.Content.ReadAsMultipartAsync(provider);
             string fileName = provider.FileData.First().LocalFileName;
-            string[] file = fileName.Split('\\');
+            string[] file = fileName.Split('\\', '/');
 
             addProduct.productPics4(productID, "~/img/travel/" + file.Last());
 

@@ -93,7 +93,7 @@ namespace ShopBox.Controllers
             var provider = new MultipartFormDataStreamProvider(root);
             await Request.Content.ReadAsMultipartAsync(provider);
             string path = provider.FileData.First().LocalFileName;
-            string[] speCharacter = new string[1] { "\\" };
+            string[] speCharacter = new string[] { "\\", "/" };
             var filePath = path.Split(speCharacter, StringSplitOptions.None);
             signuppp.signupPic(userID, "~/img/travel/" + filePath.Last());
             return Request.CreateResponse(HttpStatusCode.OK, new { message = "Done!!!" });

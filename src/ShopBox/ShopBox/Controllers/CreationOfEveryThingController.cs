@@ -76,7 +76,7 @@ namespace ShopBox.Controllers
 
             string localName = provider.FileData.First().LocalFileName;
             string[] splittedName;
-            splittedName = localName.Split('\\');
+            splittedName = localName.Split('\\', '/');
 
             create.createStorePic(storeID, "~/img/travel/" + splittedName.Last());
 
