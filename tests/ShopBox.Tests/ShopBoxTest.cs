@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 using System.Net.Http;
 using System.Web.Http;
 using Mono.Data.Sqlite;
@@ -16,6 +17,8 @@ namespace ShopBox.Tests
     {
         private HttpServer server;
         private HttpClient client;
+
+        protected HttpStatusCode Status { get; private set; }
 
         protected ShopBoxTest()
         {
@@ -45,9 +48,32 @@ namespace ShopBox.Tests
             return Read(client.PostAsJsonAsync(url, body).Result);
         }
 
-        private static JObject Read(HttpResponseMessage response)
+        private JObject Read(HttpResponseMessage response)
         {
+            Status = response.StatusCode;
             return JObject.Parse(response.Content.ReadAsStringAsync().Result);
+        }
+
+        protected int SignUp(string email, string userOrMerchant)
+        {
+            Post("signupInfo", new { firstName = "Ali", lastName = "Khan", email, password = "secret", userOrMerchant });
+            return (int)Post("signin", new { email, password = "secret" })["userId"];
+        }
+
+        protected int CreateStore(int merchantID, string storeName, string marketName, int cityID = 1)
+        {
+            var store = new { storeName, storeAddress = "Shop 4", description = "books and more", merchantID, marketName, cityID };
+            return (int)Post("createStoreInfo", store)["createdStore"];
+        }
+
+        protected JObject StoreInfo(int storeID)
+        {
+            return (JObject)Get("getTheInfoOfStoreForUpdate?storeID=" + storeID)["storeInfo"];
+        }
+
+        protected int AddBook(int storeID, string bookTitle, int price = 500)
+        {
+            return (int)Post("addBookInfo", new { bookTitle, price, subCategoryID = 4, storeID, publicationYear = 1990 })["productid"];
         }
 
         public void Dispose()
