@@ -57,6 +57,8 @@ namespace ShopBox.Tests
             Post("updateStoreInfo", store);
             Assert.Equal("Liberty", (string)StoreInfo(shared)["marketName"]);
             Assert.Equal("Hafeez Center", (string)StoreInfo(alone)["marketName"]);
+            var made = Get("allMarketsOfCity?cityID=3")["marketsOfCity"].Single(m => (string)m["marketName"] == "Liberty");
+            Assert.Equal(new object[] { 0, 0 }, new object[] { (int)made["marketRate"], (int)made["totalReviews"] });
 
             store["storeID"] = 99;
             Assert.Equal("Not updated", (string)Post("updateStoreInfo", store)["Message"]);

@@ -252,6 +252,8 @@ namespace ShopBox.Models
                                         m.cityId = sM.cityID;
                                         m.marketAddress = sM.storeAddress;
                                         m.marketName = sM.marketName;
+                                        m.marketRating = 0;
+                                        m.totalReviews = 0;
 
                                         DB.Markets.InsertOnSubmit(m);
                                         DB.SubmitChanges();
@@ -285,6 +287,8 @@ namespace ShopBox.Models
                                     m.cityId = sM.cityID;
                                     m.marketAddress = sM.storeAddress;
                                     m.marketName = sM.marketName;
+                                    m.marketRating = 0;
+                                    m.totalReviews = 0;
 
                                     DB.Markets.InsertOnSubmit(m);
                                     DB.SubmitChanges();
@@ -317,6 +321,8 @@ namespace ShopBox.Models
                                         m.cityId = sM.cityID;
                                         m.marketAddress = sM.storeAddress;
                                         m.marketName = sM.marketName;
+                                        m.marketRating = 0;
+                                        m.totalReviews = 0;
 
                                         DB.Markets.InsertOnSubmit(m);
                                         DB.SubmitChanges();
