@@ -29,14 +29,18 @@ namespace ShopBox.Tests
             int review = (int)Get("userProfile?userID=" + user)["uProfile"]["reviewsStore"].First()["reviewID"];
             var read = Get("getStoreReviewInfo?storeReviewID=" + review)["StoreReviewInfo"];
             Assert.Equal(new object[] { "good", 4, "Ali Books" }, new object[] { (string)read["review"], (int)read["rating"], (string)read["storeName"] });
-            Assert.Equal("Updated", (string)Post("updateStoreReviewInfo", new { reviewID = review, rating = 5, review = "very good" })["Message"]);
+            Assert.Equal("Updated", (string)Post("updateStoreReviewInfo", new { reviewID = review, rating = 1, review = "very good" })["Message"]);
             Assert.Equal("very good", (string)Get("getStoreReviewInfo?storeReviewID=" + review)["StoreReviewInfo"]["review"]);
+            Assert.Equal(1, (int)StoreInfo(store)["storeRating"]);
 
+            // a deleted review no longer counts; the last one leaves the store unrated
             Assert.Equal("Deleted", (string)Get("DeleteStoreReview?storeReviewID=" + review)["Status"]);
-            Assert.Equal(1, (int)StoreInfo(store)["totalReviews"]);
+            Assert.Equal(new[] { 2, 1 }, new[] { (int)StoreInfo(store)["storeRating"], (int)StoreInfo(store)["totalReviews"] });
             Assert.Equal(0, (int)Get("getStoreReviewInfo?storeReviewID=" + review)["StoreReviewInfo"]["reviewID"]);
             Assert.Equal("Not Deleted", (string)Get("DeleteStoreReview?storeReviewID=" + review)["Status"]);
             Assert.Equal("Not Updated", (string)Post("updateStoreReviewInfo", new { reviewID = review, rating = 1 })["Message"]);
+            Assert.Equal("Deleted", (string)Get("DeleteStoreReview?storeReviewID=" + (review + 1))["Status"]);
+            Assert.Equal(0, (int)StoreInfo(store)["storeRating"]);
         }
 
         [Fact]
@@ -58,9 +62,10 @@ namespace ShopBox.Tests
             Assert.Equal(new object[] { "good", 4, "Raag Darbari" }, new object[] { (string)read["review"], (int)read["rating"], (string)read["productName"] });
             Assert.Equal("Updated", (string)Post("updateProductReviewInfo", new { reviewID = review, rating = 5, review = "very good" })["Message"]);
             Assert.Equal(5, (int)Get("getProductReviewInfo?productReviewID=" + review)["ProductReviewInfo"]["rating"]);
+            Assert.Equal(5, (int)Get("search?name=Raag")["pm"].Single()["prodRating"]);
 
             Assert.Equal("Deleted", (string)Get("DeleteProductReview?productReviewID=" + review)["Status"]);
-            Assert.Equal(0, (int)Get("search?name=Raag")["pm"].Single()["totalReviews"]);
+            Assert.Equal(new[] { 0, 0 }, new[] { (int)Get("search?name=Raag")["pm"].Single()["prodRating"], (int)Get("search?name=Raag")["pm"].Single()["totalReviews"] });
             Assert.Equal(0, (int)StoreInfo(store)["totalReviews"]);
             Assert.Equal("Not Deleted", (string)Get("DeleteProductReview?productReviewID=" + review)["Status"]);
         }

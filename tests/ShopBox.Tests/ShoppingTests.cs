@@ -55,6 +55,14 @@ namespace ShopBox.Tests
             Order(user, book);
             Assert.Equal(new[] { 1, 1, 2 }, Get("viewCart?userID=" + user)["sm"].Select(o => (int)o["orderID"]));
             Assert.Equal(new[] { 1, 2 }, Get("viewOrderList?merchantID=" + merchant)["sm"].Select(o => (int)o["orderID"]));
+
+            // an order's steps find it by its own shopID, not by its store's order number
+            int shoeOrder = (int)Get("viewCart?userID=" + user)["sm"][1]["shopID"];
+            Get("CancelOrder?orderID=" + shoeOrder);
+            Assert.Equal(new[] { "Pending...", "order canceled by customer", "Pending..." }, Get("viewCart?userID=" + user)["sm"].Select(o => (string)o["status"]));
+            Get("CancelOrderOK?orderID=" + shoeOrder);
+            Assert.Equal(new[] { 1, 2 }, Get("viewOrderList?merchantID=" + merchant)["sm"].Select(o => (int)o["orderID"]));
+            Assert.Equal(2, Get("viewCart?userID=" + user)["sm"].Count());
         }
     }
 }

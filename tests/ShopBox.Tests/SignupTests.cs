@@ -20,6 +20,7 @@ namespace ShopBox.Tests
             signedIn = Post("signin", new { email = "merchant@shop.pk", password = "secret" });
             Assert.Equal("Ali Books", (string)signedIn["mProfile"]["storeCreated"].Single()["storeName"]);
             Assert.Equal(1, new SignupRepo().getUser(merchant).Single().status);
+            Assert.NotEqual("secret", new SignupRepo().getUser(merchant).Single().Password);
 
             var refused = Post("signin", new { email = "user@shop.pk", password = "wrong" });
             Assert.Equal(HttpStatusCode.NonAuthoritativeInformation, Status);

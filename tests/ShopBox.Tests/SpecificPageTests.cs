@@ -23,6 +23,7 @@ namespace ShopBox.Tests
             Assert.Equal(new object[] { "good", "Ali" }, new object[] { storePage.reviews.Single().review, storePage.reviews.Single().firstname });
 
             Assert.Equal("m@shop.pk", page.getUserInfo(store).Email);
+            Assert.Equal(store, page.getBook(book).storeID);
             var review = page.readProductReview(book).Single();
             Assert.Equal(new object[] { "a classic", 5, "Raag Darbari", user }, new object[] { review.review, review.rating, review.productName, review.userID });
         }

@@ -82,7 +82,7 @@ namespace ShopBox.Models
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
             {
-                var order = db.CustomerShopCarts.First(x => x.orderNo == orderID);
+                var order = db.CustomerShopCarts.First(x => x.Id == orderID);
                 order.status = "order canceled by customer";
                 db.SubmitChanges();
             }
@@ -97,7 +97,7 @@ namespace ShopBox.Models
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
             {
-                var order = db.CustomerShopCarts.First(x => x.orderNo == orderID);
+                var order = db.CustomerShopCarts.First(x => x.Id == orderID);
                 db.CustomerShopCarts.DeleteOnSubmit(order);
                 db.SubmitChanges();
             }
@@ -112,7 +112,7 @@ namespace ShopBox.Models
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
             {
-                var order = db.CustomerShopCarts.First(x => x.orderNo == orderID);
+                var order = db.CustomerShopCarts.First(x => x.Id == orderID);
                 order.status = "undelivered";
                 db.SubmitChanges();
             }
@@ -127,7 +127,7 @@ namespace ShopBox.Models
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
             {
-                var order = db.CustomerShopCarts.First(x => x.orderNo == orderID);
+                var order = db.CustomerShopCarts.First(x => x.Id == orderID);
                 order.status = "order canceled by merchant";
                 db.SubmitChanges();
             }
@@ -142,7 +142,7 @@ namespace ShopBox.Models
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
             {
-                var order = db.CustomerShopCarts.First(x => x.orderNo == orderID);
+                var order = db.CustomerShopCarts.First(x => x.Id == orderID);
                 order.status = "delivered";
                 db.SubmitChanges();
             }
@@ -302,6 +302,7 @@ namespace ShopBox.Models
             {
                 price = (int)babyStroller.ElementAt(0).Price;
             }
+            db.Dispose();
             return price;
         }
     }

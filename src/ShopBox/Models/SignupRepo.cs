@@ -1,12 +1,35 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Web;
 
 namespace ShopBox.Models
 {
     public class SignupRepo : ISignup
     {
+        // Passwords are stored as "salt:hash", the hash a salted PBKDF2 of the password, never as plain text.
+        private static string hashPassword(string password, byte[] salt)
+        {
+            if (password == null)
+            {
+                return null;
+            }
+            if (salt == null)
+            {
+                salt = new byte[8];
+                new RNGCryptoServiceProvider().GetBytes(salt);
+            }
+            using (var kdf = new Rfc2898DeriveBytes(password, salt, 10000))
+            {
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(kdf.GetBytes(20));
+            }
+        }
+
+        private static bool checkPassword(string stored, string password)
+        {
+            return stored != null && password != null && stored.Contains(":") && stored.Equals(hashPassword(password, Convert.FromBase64String(stored.Split(':')[0])));
+        }
 
 
         public void signupppInfo(SignupInfo sUI)
@@ -18,7 +41,7 @@ namespace ShopBox.Models
                 userObj.FirstName = sUI.firstName;
                 userObj.LastName = sUI.lastName;
                 userObj.Email = sUI.email;
-                userObj.Password = sUI.password;
+                userObj.Password = hashPassword(sUI.password, null);
                 userObj.status = 0;
                 userObj.userProfilePic = "/img/unknwonUser.jpg";
                 userObj.merchantOrUser = sUI.userOrMerchant;
@@ -40,11 +63,11 @@ namespace ShopBox.Models
                 {
                     if (sUI.password != null)
                     {
-                        if (userObj.ElementAt(0).Password.Equals(sUI.password))
+                        if (checkPassword(userObj.ElementAt(0).Password, sUI.password))
                         {
                             if (sUI.newPassword != null)
                             {
-                                userObj.ElementAt(0).Password = sUI.newPassword;
+                                userObj.ElementAt(0).Password = hashPassword(sUI.newPassword, null);
                                 if (sUI.firstName != null)
                                 {
                                     userObj.ElementAt(0).FirstName = sUI.firstName;
@@ -135,7 +158,7 @@ namespace ShopBox.Models
         {
             using (var sModel = new ShopBoxDataContext())
             {
-                List<User> user = sModel.Users.Where(x => x.Email.Equals(signinObj.email) && x.Password.Equals(signinObj.password)).ToList();
+                List<User> user = sModel.Users.Where(x => x.Email.Equals(signinObj.email)).ToList().Where(x => checkPassword(x.Password, signinObj.password)).ToList();
                 if (user.Count != 0)
                 {
                     user.ElementAt(0).status = 1;

@@ -202,7 +202,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -239,7 +239,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -273,7 +273,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -307,7 +307,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -341,7 +341,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -376,7 +376,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -409,7 +409,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -444,7 +444,7 @@ namespace ShopBox.Models
                     model.totalReviews = x1.ElementAt(0).Product.totalReviews.Value;
                     model.marketName = x1.ElementAt(0).Product.Store.Market.marketName;
                     model.cityName = x1.ElementAt(0).Product.Store.Market.City.cityName;
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                 }
                 return model;
             }
@@ -458,7 +458,7 @@ namespace ShopBox.Models
                 kitchenTableModel model = new kitchenTableModel();
                 if(x1.Count != 0)
                 {
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                     model.brand = x1.ElementAt(0).Brand;
                     model.category = x1.ElementAt(0).Catagory;
                     model.deal = x1.ElementAt(0).Deals;
@@ -493,7 +493,7 @@ namespace ShopBox.Models
                 makeupTableModel model = new makeupTableModel();
                 if(x1.Count != 0)
                 {
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                     model.brand = x1.ElementAt(0).Brand;
                     model.country = x1.ElementAt(0).Country;
                     model.detail = x1.ElementAt(0).Detail;
@@ -526,7 +526,7 @@ namespace ShopBox.Models
                 mobileTableModel model = new mobileTableModel();
                 if(x1.Count != 0)
                 {
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                     model.battery = x1.ElementAt(0).Battery;
                     model.brand = x1.ElementAt(0).Brand;
                     model.browser = x1.ElementAt(0).Browser;
@@ -572,7 +572,7 @@ namespace ShopBox.Models
                 motorCycleTableModel model = new motorCycleTableModel();
                 if(x1.Count != 0)
                 {
-                    model.storeID = x1.ElementAt(0).Product.Store.merchantID.Value;
+                    model.storeID = x1.ElementAt(0).Product.storeId.Value;
                     model.country = x1.ElementAt(0).Country;
                     model.detail = x1.ElementAt(0).Detail;
                     model.fuel = x1.ElementAt(0).Fuel;

@@ -205,6 +205,10 @@ namespace ShopBox.Models
                     lsR.ElementAt(0).review = wR.review;
                     lsR.ElementAt(0).rating = wR.rating;
                     db.SubmitChanges();
+                    Store s = lsR.ElementAt(0).Store;
+                    s.storeRating = (int)db.StoreReviews.Where(x => x.storeId == s.storeId).ToList().Average(x => x.rating.Value);
+                    s.Market.marketRating = (int)db.Stores.Where(x => x.marketId == s.marketId).ToList().Average(x => x.storeRating.Value);
+                    db.SubmitChanges();
 
                     result = true;
                 }
@@ -227,14 +231,14 @@ namespace ShopBox.Models
                     if (lStore.Count != 0)
                     {
                         lStore.ElementAt(0).totalReviews = lStore.ElementAt(0).totalReviews - 1;
-                        List<StoreReview> lstore = db.StoreReviews.Where(x => x.storeId == lSR.ElementAt(0).storeId).ToList();
+                        List<StoreReview> lstore = db.StoreReviews.Where(x => x.storeId == lSR.ElementAt(0).storeId && x.storeRevId != storeReviewID).ToList();
                         sum = 0;
                         for (int i = 0; i < lstore.Count; i++)
                         {
                             sum = sum + lstore.ElementAt(i).rating.Value;
                         }
 
-                        avg = sum / lstore.Count;
+                        avg = lstore.Count == 0 ? 0 : sum / lstore.Count;
                         lStore.ElementAt(0).storeRating = avg;
                         db.SubmitChanges();
                     }
@@ -303,6 +307,11 @@ namespace ShopBox.Models
                     lsR.ElementAt(0).review = wR.review;
                     lsR.ElementAt(0).rating = wR.rating;
                     db.SubmitChanges();
+                    Product p = lsR.ElementAt(0).Product;
+                    p.productRating = (int)db.ProductReviews.Where(x => x.productId == p.productId && x.storeId == p.storeId).ToList().Average(x => x.rating.Value);
+                    p.Store.storeRating = (int)db.Products.Where(x => x.storeId == p.storeId).ToList().Average(x => x.productRating.Value);
+                    p.Store.Market.marketRating = (int)db.Stores.Where(x => x.marketId == p.Store.marketId).ToList().Average(x => x.storeRating.Value);
+                    db.SubmitChanges();
 
                     result = true;
                 }
@@ -327,14 +336,14 @@ namespace ShopBox.Models
                     if (lP.Count != 0)
                     {
                         lP.ElementAt(0).totalReviews = lP.ElementAt(0).totalReviews - 1;
-                        List<ProductReview> lproduct = db.ProductReviews.Where(x => x.productId == lSR.ElementAt(0).productId && x.storeId == lSR.ElementAt(0).storeId).ToList();
+                        List<ProductReview> lproduct = db.ProductReviews.Where(x => x.productId == lSR.ElementAt(0).productId && x.storeId == lSR.ElementAt(0).storeId && x.productRevId != productReviewID).ToList();
                         sum = 0;
                         for (int i = 0; i < lproduct.Count; i++)
                         {
                             sum = sum + lproduct.ElementAt(i).rating.Value; 
                         }
 
-                        avg = sum / lproduct.Count;
+                        avg = lproduct.Count == 0 ? 0 : sum / lproduct.Count;
                         lP.ElementAt(0).productRating = avg;
                         db.SubmitChanges();
                     }
