@@ -15,6 +15,7 @@ namespace ShopBox.Tests
             int elsewhere = CreateStore(merchant, "Ali Toys", "Hafeez Centre", 2);
             Assert.Equal((int)StoreInfo(first)["marketID"], (int)StoreInfo(second)["marketID"]);
             Assert.NotEqual((int)StoreInfo(first)["marketID"], (int)StoreInfo(elsewhere)["marketID"]);
+            Assert.NotEqual(first, CreateStore(merchant, "Ali Books", "Hafeez Centre"));
             var market = Get("allMarketsOfCity?cityID=2")["marketsOfCity"].Single();
             Assert.Equal(new object[] { "Hafeez Centre", 0, 0 }, new object[] { (string)market["marketName"], (int)market["marketRate"], (int)market["totalReviews"] });
             var store = StoreInfo(elsewhere);
@@ -59,6 +60,25 @@ namespace ShopBox.Tests
             Assert.Equal("Hafeez Center", (string)StoreInfo(alone)["marketName"]);
             var made = Get("allMarketsOfCity?cityID=3")["marketsOfCity"].Single(m => (string)m["marketName"] == "Liberty");
             Assert.Equal(new object[] { 0, 0 }, new object[] { (int)made["marketRate"], (int)made["totalReviews"] });
+
+            // the only store of a market takes it to a new city under a new name
+            store = StoreInfo(alone);
+            store["marketName"] = "Anarkali";
+            store["cityID"] = 2;
+            Post("updateStoreInfo", store);
+            Assert.Equal(new object[] { "Anarkali", 2 }, new object[] { (string)StoreInfo(alone)["marketName"], (int)StoreInfo(alone)["cityID"] });
+
+            // a store renamed into, or moved to, a market that is there already joins it
+            int market = (int)StoreInfo(alone)["marketID"];
+            store = StoreInfo(shared);
+            store["marketName"] = "Anarkali";
+            store["cityID"] = 2;
+            Post("updateStoreInfo", store);
+            int third = CreateStore(merchant, "Ali Toys", "Anarkali");
+            store = StoreInfo(third);
+            store["cityID"] = 2;
+            Post("updateStoreInfo", store);
+            Assert.Equal(new[] { market, market }, new[] { (int)StoreInfo(shared)["marketID"], (int)StoreInfo(third)["marketID"] });
 
             store["storeID"] = 99;
             Assert.Equal("Not updated", (string)Post("updateStoreInfo", store)["Message"]);

@@ -165,8 +165,7 @@ namespace ShopBox.Models
                 DB.Stores.InsertOnSubmit(store);
                 DB.SubmitChanges();
 
-                Store store1 = DB.Stores.First(x => x.storeName.Equals(sC.storeName) && x.storeAddress.Equals(sC.storeAddress) &&
-                    x.storeDescription.Equals(sC.description) && x.Market.cityId == sC.cityID);
+                Store store1 = DB.Stores.First(x => x.storeId == store.storeId);
                 int storeID = store1.storeId;
 
                 return storeID;
@@ -262,6 +261,11 @@ namespace ShopBox.Models
                                         sM.marketID = m.marketId;
                                     }
                                 }
+                                //if the market exists in the new city the store moves to it
+                                else
+                                {
+                                    sM.marketID = isMarketproper.ElementAt(0).marketId;
+                                }
                             }
                         }
 
@@ -273,9 +277,15 @@ namespace ShopBox.Models
                             if (market.ElementAt(0).cityId == sM.cityID)
                             {
                                 List<Store> storeCount = DB.Stores.Where(x => x.marketId == store.ElementAt(0).marketId).ToList();
+                                List<Market> isMarketproper = DB.Markets.Where(x => x.marketName.Equals(sM.marketName) && x.cityId == sM.cityID).ToList();
 
+                                //if a market of the new name exists in the city the store moves to it
+                                if (isMarketproper.Count != 0)
+                                {
+                                    sM.marketID = isMarketproper.ElementAt(0).marketId;
+                                }
                                 //if only one store share the market then the market is renamed
-                                if (storeCount.Count == 1)
+                                else if (storeCount.Count == 1)
                                 {
                                     market.ElementAt(0).marketName = sM.marketName;
                                 }
@@ -312,6 +322,7 @@ namespace ShopBox.Models
                                     if (storeCount.Count == 1)
                                     {
                                         market.ElementAt(0).cityId = sM.cityID;
+                                        market.ElementAt(0).marketName = sM.marketName;
                                     }
 
                                         //creating new market if the market is shared
@@ -330,6 +341,11 @@ namespace ShopBox.Models
                                         m = DB.Markets.First(x => x.marketName.Equals(sM.marketName) && x.cityId == sM.cityID);
                                         sM.marketID = m.marketId;
                                     }
+                                }
+                                //if the market exists in the new city the store moves to it
+                                else
+                                {
+                                    sM.marketID = isMarketproper.ElementAt(0).marketId;
                                 }
                             }
                         }
