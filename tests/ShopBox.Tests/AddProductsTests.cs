@@ -88,6 +88,18 @@ namespace ShopBox.Tests
         }
 
         [Fact]
+        public void AProductOfATitleTheStoreHasAlreadyGetsARowOfItsOwn()
+        {
+            int store = CreateStore(SignUp("m@shop.pk", "merchant"), "Ali Mart", "Liberty");
+            int first = AddBook(store, "Raag Darbari", 100);
+            int second = AddBook(store, "Raag Darbari", 200);
+            Assert.NotEqual(first, second);
+            Assert.Equal(200, ShoppingRepo.getProductPrice(second));
+            int other = (int)Post("addOthersProductInfo", new { title = "Raag Darbari", price = 300, storeID = store })["productid"];
+            Assert.Equal(300, ShoppingRepo.getProductPrice(other));
+        }
+
+        [Fact]
         public void ProductPicturesOneToFourAreStored()
         {
             int book = AddBook(CreateStore(SignUp("m@shop.pk", "merchant"), "Ali Books", "Liberty"), "Raag Darbari");

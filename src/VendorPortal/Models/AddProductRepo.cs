@@ -25,7 +25,7 @@ namespace ShopBox.Models
 
                dc.Products.InsertOnSubmit(p);
                dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId == bSM.storeID && x.productTitle.Equals(bSM.strollerTitle)&& x.subCategoryId==bSM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 BabyStrollerTbl bST = new BabyStrollerTbl();
                 bST.Brand = bSM.brand;
                 bST.Color = bSM.color;
@@ -69,7 +69,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId == bTM.storeID && x.productTitle.Equals(bTM.bookTitle) && x.subCategoryId == bTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 BooksTbl bST = new BooksTbl();
                 bST.AgeLevel = bTM.ageLevel;
                 bST.BodyArea = bTM.bodyArea;
@@ -117,7 +117,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==cTM.storeID && x.productTitle.Equals(cTM.cameraTIlte) && x.subCategoryId ==cTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 CamerasTbl bST = new CamerasTbl();
                 bST.Brand = cTM.brand;
                 bST.Color = cTM.color;
@@ -163,7 +163,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId == cTM.storeID && x.productTitle.Equals(cTM.clothTitle) && x.subCategoryId == cTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 ClothingTbl bST = new ClothingTbl();
                 bST.Brand = cTM.brand;
                 bST.Color = cTM.color;
@@ -208,7 +208,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId == fTM.storeID && x.productTitle.Equals(fTM.title) && x.subCategoryId == fTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 FoodTbl bST = new FoodTbl();
                 bST.Brand = fTM.brand;
                 bST.Country = fTM.country;
@@ -254,7 +254,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId == fTM.storeID && x.productTitle.Equals(fTM.title) && x.subCategoryId == fTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 FurnitureTbl bST = new FurnitureTbl();
                 bST.Brand = fTM.brand;
                 bST.Color = fTM.color;
@@ -302,7 +302,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==hDTM.storeID && x.productTitle.Equals(hDTM.title) && x.subCategoryId == hDTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 HomeDecorTbl bST = new HomeDecorTbl();
                 bST.Brand = hDTM.brand;
                 bST.Catagory = hDTM.category;
@@ -350,7 +350,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==jTM.storeID && x.productTitle.Equals(jTM.title) && x.subCategoryId == jTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 JewelleryTbl bST = new JewelleryTbl();
                 bST.BodyArea = jTM.bodyArea;
                 bST.Brand = jTM.brand;
@@ -401,7 +401,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==kTM.storeID && x.productTitle.Equals(kTM.title) && x.subCategoryId == kTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 KitchenTbl bST = new KitchenTbl();
                 bST.Brand = kTM.brand;
                 bST.Catagory = kTM.category;
@@ -453,7 +453,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==mTM.storeID && x.productTitle.Equals(mTM.title) && x.subCategoryId == mTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 MakeupTbl bST = new MakeupTbl();
                 bST.Brand = mTM.brand;
                 bST.Country = mTM.country;
@@ -502,7 +502,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==mTM.storeID && x.productTitle.Equals(mTM.title) && x.subCategoryId == mTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 MobilesTbl bST = new MobilesTbl();
                 bST.Battery = mTM.battery;
                 bST.Brand = mTM.brand;
@@ -562,7 +562,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==mTM.storeID && x.productTitle.Equals(mTM.title) && x.subCategoryId == mTM.subCategoryID);
+                p = dc.Products.First(x => x.productId == p.productId);
                 MotorCyclesTbl bST = new MotorCyclesTbl();
                 bST.Country = mTM.country;
                 bST.Detail = mTM.detail;
@@ -601,7 +601,7 @@ namespace ShopBox.Models
 
                 dc.Products.InsertOnSubmit(p);
                 dc.SubmitChanges();
-                p = dc.Products.First(x => x.storeId ==oPM.storeID && x.productTitle.Equals(oPM.title));
+                p = dc.Products.First(x => x.productId == p.productId);
                 otherProduct op = new otherProduct();
                 op.categoryName = oPM.categorName;
                 op.description = oPM.description;
