@@ -12,11 +12,11 @@ namespace ShopBox.Controllers
     [EnableCors(origins: "*", headers: "*", methods: "*")]
     public class ShoppingController : ApiController
     {
-        private IShopping shopppp;
+        private IShopping shopping;
 
         public ShoppingController(IShopping iS)
         {
-            shopppp = iS;
+            shopping = iS;
         }
 
         [Route("shopItForm")]
@@ -25,7 +25,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.shopppItForm(sM);
+                shopping.shopItForm(sM);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK!!!"});
             }
             catch
@@ -40,7 +40,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                List<ShopModel> sm = shopppp.viewShopingCart(userID);
+                List<ShopModel> sm = shopping.viewShopingCart(userID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { sm });
             }
             catch
@@ -55,7 +55,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.cancelOrder(orderID);
+                shopping.cancelOrder(orderID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "order canceled by customer" });
             }
             catch
@@ -70,7 +70,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.cancelOrderOk(orderID);
+                shopping.cancelOrderOk(orderID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "order deleted" });
             }
             catch
@@ -85,7 +85,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.acceptDeliveryRequest(orderID);
+                shopping.acceptDeliveryRequest(orderID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "undeliverd" });
             }
             catch
@@ -100,7 +100,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.cancelDeliverRequestByMerchant(orderID);
+                shopping.cancelDeliverRequestByMerchant(orderID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "order canceled by merchant" });
             }
             catch
@@ -115,7 +115,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                shopppp.orderrrDelivered(orderID);
+                shopping.orderDelivered(orderID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "order Delivered" });
             }
             catch
@@ -130,7 +130,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                List<ShopModel> sm = shopppp.viewOrderList(merchantID);
+                List<ShopModel> sm = shopping.viewOrderList(merchantID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { sm });
             }
             catch

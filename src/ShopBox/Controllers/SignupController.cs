@@ -16,18 +16,18 @@ namespace ShopBox.Controllers
     [EnableCors(origins: "*", headers: "*", methods: "*")]
     public class SignupController : ApiController
     {
-        private ISignup signuppp;
+        private ISignup signup;
         ShopBoxDataContext db= new ShopBoxDataContext();
         public SignupController(ISignup iSU)
         {
-            signuppp = iSU;
+            signup = iSU;
         }
 
         [HttpPost]
         [Route("signupInfo")]
         public HttpResponseMessage signupInfo(SignupInfo sUI)
         {
-           signuppp.signupppInfo(sUI);
+           signup.signupInfo(sUI);
            return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK"});
         }
 
@@ -35,19 +35,19 @@ namespace ShopBox.Controllers
         [HttpPost]
         public HttpResponseMessage signin(SignInPurpose signinObj)
         {
-            List<User> users = signuppp.signin(signinObj);
+            List<User> users = signup.signin(signinObj);
             UserProfile uP = new UserProfile();
             MerchantProfile mP= new MerchantProfile();
             if (users.Count != 0)
             {
                 if ((users.ElementAt(0).merchantOrUser.Equals("user")) || users.ElementAt(0).merchantOrUser.Equals("User"))
                 {
-                    uP = signuppp.profileUser(users.ElementAt(0).userId);
+                    uP = signup.profileUser(users.ElementAt(0).userId);
                     return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK", userId = users.ElementAt(0).userId, merchantOrUser = users.ElementAt(0).merchantOrUser, uProfile = uP });
                 }
                 else
                 {
-                    mP = signuppp.merchantProfile(users.ElementAt(0).userId);
+                    mP = signup.merchantProfile(users.ElementAt(0).userId);
                     return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK", userId = users.ElementAt(0).userId, merchantOrUser = users.ElementAt(0).merchantOrUser, mProfile = mP });
                 }
                 
@@ -64,7 +64,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                bool checkPassword = signuppp.changeeeInfo(sUI);
+                bool checkPassword = signup.changeInfo(sUI);
                 if (checkPassword)
                 {
                     return Request.CreateResponse(HttpStatusCode.OK, new { message = "Info Changed"});
@@ -95,7 +95,7 @@ namespace ShopBox.Controllers
             string path = provider.FileData.First().LocalFileName;
             string[] speCharacter = new string[] { "\\", "/" };
             var filePath = path.Split(speCharacter, StringSplitOptions.None);
-            signuppp.signupPic(userID, "~/img/travel/" + filePath.Last());
+            signup.signupPic(userID, "~/img/travel/" + filePath.Last());
             return Request.CreateResponse(HttpStatusCode.OK, new { message = "Done!!!" });
         }
 
@@ -105,7 +105,7 @@ namespace ShopBox.Controllers
         {
             try
             {
-                signuppp.logggout(userID);
+                signup.logout(userID);
                 return Request.CreateResponse(HttpStatusCode.OK, new { message = "Successfully logout" });
             }
             catch
@@ -118,19 +118,19 @@ namespace ShopBox.Controllers
         [Route("userProfile")]
         public HttpResponseMessage getUSerData(int userID)
         {
-            List<User> users = signuppp.getUser(userID);
+            List<User> users = signup.getUser(userID);
             UserProfile uP = new UserProfile();
             MerchantProfile mP = new MerchantProfile();
             if (users.Count != 0)
             {
                 if ((users.ElementAt(0).merchantOrUser.Equals("user")) || users.ElementAt(0).merchantOrUser.Equals("User"))
                 {
-                    uP = signuppp.profileUser(users.ElementAt(0).userId);
+                    uP = signup.profileUser(users.ElementAt(0).userId);
                     return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK", userId = users.ElementAt(0).userId, merchantOrUser = users.ElementAt(0).merchantOrUser, uProfile = uP });
                 }
                 else
                 {
-                    mP = signuppp.merchantProfile(users.ElementAt(0).userId);
+                    mP = signup.merchantProfile(users.ElementAt(0).userId);
                     return Request.CreateResponse(HttpStatusCode.OK, new { message = "OK", userId = users.ElementAt(0).userId, merchantOrUser = users.ElementAt(0).merchantOrUser, mProfile = mP });
                 }
 

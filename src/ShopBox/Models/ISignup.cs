@@ -4,10 +4,10 @@ namespace ShopBox.Models
 {
     public interface ISignup
     {
-        void signupppInfo(SignupInfo sUI);
-        bool changeeeInfo(SignupInfo sUI);
+        void signupInfo(SignupInfo sUI);
+        bool changeInfo(SignupInfo sUI);
         int signupPic(int userID, string path);
-        void logggout(int userID);
+        void logout(int userID);
         List<User> signin(SignInPurpose signinObj);
         UserProfile profileUser(int id);
         MerchantProfile merchantProfile(int id);

@@ -8,7 +8,7 @@ namespace ShopBox.Models
 
     public class ShoppingRepo : IShopping
     {
-        public void shopppItForm(ShopModel sM)
+        public void shopItForm(ShopModel sM)
         {
             ShopBoxDataContext db = new ShopBoxDataContext();
             try
@@ -137,7 +137,7 @@ namespace ShopBox.Models
             }
         }
 
-        public void orderrrDelivered(int orderID)
+        public void orderDelivered(int orderID)
         {
             ShopBoxDataContext db = new ShopBoxDataContext();
             try

@@ -32,7 +32,7 @@ namespace ShopBox.Models
         }
 
 
-        public void signupppInfo(SignupInfo sUI)
+        public void signupInfo(SignupInfo sUI)
         {
             using (var sModel = new ShopBoxDataContext())
             {
@@ -52,7 +52,7 @@ namespace ShopBox.Models
             }
         }
 
-        public bool changeeeInfo(SignupInfo sUI)
+        public bool changeInfo(SignupInfo sUI)
         {
             using (var sModel = new ShopBoxDataContext())
             {
@@ -139,7 +139,7 @@ namespace ShopBox.Models
         }
 
 
-        public void logggout(int userID)
+        public void logout(int userID)
         {
             using (var sModel = new ShopBoxDataContext())
             {
