@@ -66,7 +66,7 @@ namespace ShopBox.Models
                     sm.address = item.Address;
                     sm.status = item.status;
                     sm.productName = item.Product.productTitle;
-                    sm.price = (int)getProductPrice((int)item.productId);
+                    sm.price = getProductPrice((int)item.productId);
                     slm.Add(sm);
                 }
                 return slm;
@@ -245,22 +245,22 @@ namespace ShopBox.Models
                                                         }
                                                         else
                                                         {
-                                                            price = (int)motorCyclesList.ElementAt(0).Price;
+                                                            price = motorCyclesList.ElementAt(0).Price;
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        price = (int)mobilesList.ElementAt(0).Price;
+                                                        price = mobilesList.ElementAt(0).Price;
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    price = (int)makeupList.ElementAt(0).Price;
+                                                    price = makeupList.ElementAt(0).Price;
                                                 }
                                             }
                                             else
                                             {
-                                                price = (int)kitchenList.ElementAt(0).Price;
+                                                price = kitchenList.ElementAt(0).Price;
                                             }
                                         }
                                         else
@@ -270,37 +270,37 @@ namespace ShopBox.Models
                                     }
                                     else
                                     {
-                                        price = (int)homeDecorList.ElementAt(0).Price;
+                                        price = homeDecorList.ElementAt(0).Price;
                                     }
                                 }
                                 else
                                 {
-                                    price = (int)furnitureList.ElementAt(0).Price;
+                                    price = furnitureList.ElementAt(0).Price;
                                 }
                             }
                             else
                             {
-                                price = (int)foodList.ElementAt(0).Price;
+                                price = foodList.ElementAt(0).Price;
                             }
                         }
                         else
                         {
-                            price = (int)clothingList.ElementAt(0).Price;
+                            price = clothingList.ElementAt(0).Price;
                         }
                     }
                     else
                     {
-                        price = (int)cameraList.ElementAt(0).Price;
+                        price = cameraList.ElementAt(0).Price;
                     }
                 }
                 else
                 {
-                    price = (int)bookList.ElementAt(0).Price;
+                    price = bookList.ElementAt(0).Price;
                 }
             }
             else
             {
-                price = (int)babyStroller.ElementAt(0).Price;
+                price = babyStroller.ElementAt(0).Price;
             }
             db.Dispose();
             return price;

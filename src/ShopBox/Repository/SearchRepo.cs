@@ -30,7 +30,7 @@ namespace ShopBox.Models
                     store1.marketName = s.Market.marketName;
                     store1.merchantID = (int)s.merchantID;
                     store1.storeAddress = s.storeAddress;
-                    store1.storeID = (int)s.storeId;
+                    store1.storeID = s.storeId;
                     store1.storeName = s.storeName;
                     store1.storePic = s.storePic;
                     store1.storeRating = (int)s.storeRating;
@@ -64,7 +64,7 @@ namespace ShopBox.Models
                     store1.marketName = s.Market.marketName;
                     store1.merchantID = (int)s.merchantID;
                     store1.storeAddress = s.storeAddress;
-                    store1.storeID = (int)s.storeId;
+                    store1.storeID = s.storeId;
                     store1.storeName = s.storeName;
                     store1.storePic = s.storePic;
                     store1.storeRating = (int)s.storeRating;
