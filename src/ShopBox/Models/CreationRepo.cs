@@ -12,10 +12,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                Store u = DB.Stores.First(x => x.storeId == imageID);
-                img = u.storePic;
-                return img;
+                return DB.Stores.First(x => x.storeId == imageID).storePic;
             }
         }
 
@@ -24,10 +21,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                Market u = DB.Markets.First(x => x.marketId == imageID);
-                img = u.marketPic;
-                return img;
+                return DB.Markets.First(x => x.marketId == imageID).marketPic;
             }
         }
 
@@ -36,10 +30,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                User u = DB.Users.First(x => x.userId == imageId);
-                img = u.userProfilePic;
-                return img;
+                return DB.Users.First(x => x.userId == imageId).userProfilePic;
             }
         }
 
@@ -48,10 +39,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                Product u = DB.Products.First(x => x.productId == imageID);
-                img = u.productPic;
-                return img;
+                return DB.Products.First(x => x.productId == imageID).productPic;
             }
         }
 
@@ -59,10 +47,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                ProductPicture u = DB.ProductPictures.First(x => x.productID == imageID);
-                img = u.image1;
-                return img;
+                return DB.ProductPictures.First(x => x.productID == imageID).image1;
             }
         }
 
@@ -70,10 +55,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                ProductPicture u = DB.ProductPictures.First(x => x.productID == imageID);
-                img = u.image2;
-                return img;
+                return DB.ProductPictures.First(x => x.productID == imageID).image2;
             }
         }
 
@@ -81,10 +63,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                ProductPicture u = DB.ProductPictures.First(x => x.productID == imageID);
-                img = u.image3;
-                return img;
+                return DB.ProductPictures.First(x => x.productID == imageID).image3;
             }
         }
 
@@ -92,10 +71,7 @@ namespace ShopBox.Models
         {
             using (ShopBoxDataContext DB = new ShopBoxDataContext())
             {
-                string img = null;
-                ProductPicture u = DB.ProductPictures.First(x => x.productID == imageID);
-                img = u.image4;
-                return img;
+                return DB.ProductPictures.First(x => x.productID == imageID).image4;
             }
         }
 
@@ -166,9 +142,7 @@ namespace ShopBox.Models
                 DB.SubmitChanges();
 
                 Store store1 = DB.Stores.First(x => x.storeId == store.storeId);
-                int storeID = store1.storeId;
-
-                return storeID;
+                return store1.storeId;
             }
         }
 

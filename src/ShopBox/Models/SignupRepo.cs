@@ -392,8 +392,7 @@ namespace ShopBox.Models
         {
             using (var sModel = new ShopBoxDataContext())
             {
-                List<User> userObj = sModel.Users.Where(x => x.userId == userID).ToList();
-                return userObj;
+                return sModel.Users.Where(x => x.userId == userID).ToList();
             }
         }
 

@@ -45,8 +45,7 @@ namespace ShopBox.Models
                 }
 
                 model.products = list;
-                List<StoreReview> StoreReview = new List<StoreReview>();
-                StoreReview = db.StoreReviews.Where(x => x.storeId == storeID).ToList();
+                List<StoreReview> StoreReview = db.StoreReviews.Where(x => x.storeId == storeID).ToList();
                 List<ReadStoreReview> readReview = new List<ReadStoreReview>();
                 foreach(var item in StoreReview)
                 {
@@ -72,16 +71,14 @@ namespace ShopBox.Models
             using (ShopBoxDataContext db = new ShopBoxDataContext())
             {
                 Store store = db.Stores.First(x => x.storeId == storeID);
-                User Us1 = db.Users.First(x => x.userId == store.merchantID);
-                return Us1;
+                return db.Users.First(x => x.userId == store.merchantID);
             }
         }
         public List<ReadProductReview> readProductReview(int productID)
         {
             using (ShopBoxDataContext db = new ShopBoxDataContext())
             {
-                List<ProductReview> list = new List<ProductReview>();
-                list = db.ProductReviews.Where(x => x.productId == productID).ToList();
+                List<ProductReview> list = db.ProductReviews.Where(x => x.productId == productID).ToList();
                 List<ReadProductReview> read = new List<ReadProductReview>();
                 foreach(var item in list)
                 {
